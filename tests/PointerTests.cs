@@ -12,7 +12,6 @@ public unsafe class PointerTests
 	public void BuildProperties_MakeHoldersThatReportTheirObjectSet()
 	{
 		long* holders = stackalloc long[10];
-		new Span<long>(holders, 10).Fill(-1L);
 		long* prop = stackalloc long[1];
 
 		Module1.BuildShankProperties((std.go*)holders, (TFlex.Cam.ToolShankProp*)prop, default);
