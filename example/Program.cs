@@ -14,7 +14,7 @@ internal static unsafe class Program
 		group.Parameters.Add(new ParameterInfo { Guid = diameter });
 		ClassObject toolClass = new ClassObject();
 		toolClass.ParameterGroups.Add(group);
-		std.dd key = *(std.dd*)&diameter;
+		std.NativeGuid key = *(std.NativeGuid*)&diameter;
 
 		ParameterInfo found = Module1.FindParameterInfoByGuid(toolClass, key);
 		Console.WriteLine("Parameter found by GUID in the class: " + found.Guid);

@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	// A native GUID has the layout of System.Guid, so its 16 bytes are read as one.
-	internal unsafe static Guid kup(std.dd guid)
+	internal unsafe static Guid ToGuid(std.NativeGuid guid)
 	{
 		return *(Guid*)&guid;
 	}
 
 	// Returns the Guid held in the key's 16 bytes.
-	internal unsafe static Guid ixs(TFlex.Cam.Pdm.GuidKey* key)
+	internal unsafe static Guid KeyToGuid(TFlex.Cam.Pdm.GuidKey* key)
 	{
 		return *(Guid*)key;
 	}

@@ -9,11 +9,11 @@ using DocsParameter = TFlex.DOCs.Model.Parameters.Parameter;
 internal partial class Module1
 {
 	// Returns the object's parameter with the given identifier, or null if it cannot be read.
-	internal static DocsParameter FindParameterByGuid(ReferenceObject referenceObject, std.dd parameterGuid)
+	internal static DocsParameter FindParameterByGuid(ReferenceObject referenceObject, std.NativeGuid parameterGuid)
 	{
 		try
 		{
-			return referenceObject.ParameterValues.GetParameter(kup(parameterGuid));
+			return referenceObject.ParameterValues.GetParameter(ToGuid(parameterGuid));
 		}
 		catch (Exception)
 		{
@@ -23,11 +23,11 @@ internal partial class Module1
 		}
 	}
 
-	internal static DocsParameter FindParameterByGuidB(ReferenceObject referenceObject, std.dd parameterGuid)
+	internal static DocsParameter FindParameterByGuidB(ReferenceObject referenceObject, std.NativeGuid parameterGuid)
 	{
 		try
 		{
-			return referenceObject.ParameterValues.GetParameter(kup(parameterGuid));
+			return referenceObject.ParameterValues.GetParameter(ToGuid(parameterGuid));
 		}
 		catch (Exception)
 		{
@@ -36,7 +36,7 @@ internal partial class Module1
 	}
 
 	// Searches every non-link group for a parameter description with the given identifier.
-	internal static ParameterInfo FindParameterInGroups(ParameterGroup description, std.dd parameterGuid)
+	internal static ParameterInfo FindParameterInGroups(ParameterGroup description, std.NativeGuid parameterGuid)
 	{
 		// Walks the groups in the order GetAllGroups returns them and stops at the first match, so
 		// if two groups hold a description with the same identifier, the earlier group wins.
@@ -50,7 +50,7 @@ internal partial class Module1
 				if (group.IsLinkGroup)
 					continue;
 
-				ParameterInfo parameterInfo = group.Parameters.Find(kup(parameterGuid));
+				ParameterInfo parameterInfo = group.Parameters.Find(ToGuid(parameterGuid));
 				if (parameterInfo != null)
 					return parameterInfo;
 			}

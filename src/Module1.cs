@@ -403,9 +403,9 @@ internal partial class Module1
 		return p;
 	}
 
-	internal unsafe static std.dd* GetOaPlus32(std.oa* p)
+	internal unsafe static std.NativeGuid* GetOaPlus32(std.oa* p)
 	{
-		return (std.dd*)(*(long*)p + 32L);
+		return (std.NativeGuid*)(*(long*)p + 32L);
 	}
 
 	/// <summary>
@@ -446,7 +446,7 @@ internal partial class Module1
 		return p;
 	}
 
-	internal unsafe static ulong HashKeyval(std.dd* _Keyval)
+	internal unsafe static ulong HashKeyval(std.NativeGuid* _Keyval)
 	{
 		return hox(*_Keyval);
 	}
@@ -924,7 +924,7 @@ internal partial class Module1
 		return 384307168202282325uL;
 	}
 
-	internal unsafe static std.se* BuildNodeFromRp(std.rp* p, std.dd* _Val)
+	internal unsafe static std.se* BuildNodeFromRp(std.rp* p, std.NativeGuid* _Val)
 	{
 		long myhead = *(long*)p;
 		return hzx((std.st*)p, myhead, _Val);
@@ -1041,14 +1041,14 @@ internal partial class Module1
 	/// Any exception raised while resolving the parameter, including one from a null record, is
 	/// turned into a null result. Callers must treat null as both "missing" and "failed".
 	/// </summary>
-	internal static TFlex.DOCs.Model.Parameters.Parameter GetParameterValue(TFlex.DOCs.Model.References.ReferenceObject @object, std.dd param)
+	internal static TFlex.DOCs.Model.Parameters.Parameter GetParameterValue(TFlex.DOCs.Model.References.ReferenceObject @object, std.NativeGuid param)
 	{
 		TFlex.DOCs.Model.Parameters.Parameter parameter;
 		try
 		{
 			TFlex.DOCs.Model.Parameters.ParameterCollection parameterValues = @object.ParameterValues;
-			// The parameter is looked up by the GUID that kup builds from param, not by name.
-			Guid guid = kup(param);
+			// The parameter is looked up by the GUID that ToGuid builds from param, not by name.
+			Guid guid = ToGuid(param);
 			parameter = parameterValues.GetParameter(guid);
 		}
 		catch

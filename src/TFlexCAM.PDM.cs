@@ -4,7 +4,7 @@ using TFlex.DOCs.Model.Structure;
 
 internal partial class Module1
 {
-    internal static ParameterInfo FindParameterInfoByGuid(ClassObject classObject, std.dd paramGuid)
+    internal static ParameterInfo FindParameterInfoByGuid(ClassObject classObject, std.NativeGuid paramGuid)
     {
         // Only ordinary groups are searched; link groups are skipped, so a parameter reachable
         // only through a link group gives null.
@@ -13,7 +13,7 @@ internal partial class Module1
             if (group.IsLinkGroup)
                 continue;
 
-            ParameterInfo parameter = group.Parameters.Find(kup(paramGuid));
+            ParameterInfo parameter = group.Parameters.Find(ToGuid(paramGuid));
             if (parameter != null)
                 return parameter;
         }
@@ -28,7 +28,7 @@ internal partial class Module1
 
     internal static unsafe string GuidKeyToString(TFlex.Cam.Pdm.GuidKey* key)
     {
-        Guid guid = ixs(key);
+        Guid guid = KeyToGuid(key);
         // Uses the default "D" format with hyphens.
         return guid.ToString();
     }

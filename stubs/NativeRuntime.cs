@@ -140,11 +140,11 @@ internal partial class Module1
 	}
 
 	// Makes a node whose links point at the head, holding a copy of the key.
-	internal unsafe static std.se* hzx(std.st* p, long head, std.dd* key)
+	internal unsafe static std.se* hzx(std.st* p, long head, std.NativeGuid* key)
 	{
 		long* node = (long*)NativeMemory.AllocZeroed(48);
 		node[0] = node[1] = node[2] = head;
-		*(std.dd*)(node + 4) = *key;
+		*(std.NativeGuid*)(node + 4) = *key;
 		return (std.se*)node;
 	}
 
@@ -155,7 +155,7 @@ internal partial class Module1
 	}
 
 	// 64-bit FNV-1a over the key's 16 bytes.
-	internal unsafe static ulong hox(std.dd key)
+	internal unsafe static ulong hox(std.NativeGuid key)
 	{
 		byte* bytes = (byte*)&key;
 		ulong hash = 14695981039346656037uL;

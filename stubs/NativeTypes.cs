@@ -1,10 +1,10 @@
 // Stand-in for the native C++ runtime's and the host's types: empty shells that the module's
-// pointers point at. Only dd (a native GUID), eg and ej (passed by value) have a size.
+// pointers point at. Only NativeGuid, eg and ej (passed by value) have a size.
 using System.Runtime.InteropServices;
 
 namespace std
 {
-	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct dd { }
+	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct NativeGuid { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eg { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ej { }
 	internal struct _Ref_count_base { }

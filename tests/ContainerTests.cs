@@ -59,7 +59,7 @@ public unsafe class ContainerTests
 	public void GuidSet_MakesTheHeadAndANodeHoldingTheKey()
 	{
 		long* set = stackalloc long[2] { 0L, 0L };
-		std.dd key = DocumentModelTests.Native(Guid.NewGuid());
+		std.NativeGuid key = DocumentModelTests.Native(Guid.NewGuid());
 		long pair = 0L;
 		long iterator = 0L;
 
@@ -69,7 +69,7 @@ public unsafe class ContainerTests
 		Assert.Equal(1, *(byte*)(head + 3));
 		std.se* node = Module1.BuildNodeFromRp((std.rp*)set, &key);
 		Module1.InitNodePair((std.oa*)&pair, node, null);
-		Assert.Equal(Module1.kup(key), Module1.kup(*Module1.GetOaPlus32((std.oa*)&pair)));
+		Assert.Equal(Module1.ToGuid(key), Module1.ToGuid(*Module1.GetOaPlus32((std.oa*)&pair)));
 		Assert.Equal(set[0], *((long*)node + 1));
 		Module1.CopyRpToQa((std.rp*)set, (std.qa*)&iterator);
 		Assert.Equal(set[0], iterator);
@@ -81,9 +81,9 @@ public unsafe class ContainerTests
 	[Fact]
 	public void HashKeyval_IsEqualForEqualKeysAndCountsTheLastByte()
 	{
-		std.dd key = DocumentModelTests.Native(Guid.NewGuid());
-		std.dd same = key;
-		std.dd other = key;
+		std.NativeGuid key = DocumentModelTests.Native(Guid.NewGuid());
+		std.NativeGuid same = key;
+		std.NativeGuid other = key;
 		((byte*)&other)[15] ^= 1;
 
 		Assert.Equal(Module1.HashKeyval(&key), Module1.HashKeyval(&same));

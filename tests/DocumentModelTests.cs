@@ -9,9 +9,9 @@ public class DocumentModelTests
 	private static readonly Guid Length = Guid.NewGuid();
 	private static readonly Guid Width = Guid.NewGuid();
 
-	internal static unsafe std.dd Native(Guid guid)
+	internal static unsafe std.NativeGuid Native(Guid guid)
 	{
-		return *(std.dd*)&guid;
+		return *(std.NativeGuid*)&guid;
 	}
 
 	private static ParameterGroup Group(bool isLink, params Guid[] guids)
@@ -72,7 +72,7 @@ public class DocumentModelTests
 		ClassObject classObject = new ClassObject();
 		classObject.ParameterGroups.Add(Group(false, Length));
 		ReferenceObject referenceObject = Module1.CreateReferenceObject(new ReferenceInfo(), classObject, null);
-		var reads = new Func<ReferenceObject, std.dd, object>[]
+		var reads = new Func<ReferenceObject, std.NativeGuid, object>[]
 		{
 			Module1.GetParameterValue, Module1.FindParameterByGuid, Module1.FindParameterByGuidB
 		};
