@@ -69,19 +69,19 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AreStringsEqual(ATL.eu* str1, ATL.eu* str2)
 	{
-		// Returns true only when lgx reports zero for the pair. The second string goes through lab
-		// first, so the two arguments are not handled the same way.
-		return lgx(str1, lab((NativeRecord8J*)str2)) == 0;
+		// Returns true only when Compare reports zero for the pair. The second string goes through
+		// GetChars first, so the two arguments are not handled the same way.
+		return Compare(str1, GetChars((NativeRecord8J*)str2)) == 0;
 	}
 
 	/// <summary>
-	/// The length comes from gvr over the character run and is passed on, so _Ptr must be readable
-	/// up to wherever gvr stops.
+	/// The length comes from StringLength over the character run and is passed on, so _Ptr must be
+	/// readable up to wherever StringLength stops.
 	/// </summary>
 	internal unsafe static std.er* InitFromChars(std.er* p, char* _Ptr)
 	{
-		ulong num = gvr(_Ptr);
-		return hbf(p, _Ptr, num);
+		ulong num = StringLength(_Ptr);
+		return AssignChars(p, _Ptr, num);
 	}
 
 	/// <summary>
@@ -1023,12 +1023,12 @@ internal partial class Module1
 	{
 		// A zero length returns an empty managed string without reading the character buffer at
 		// all.
-		int num = lac((NativeRecord8J*)str);
+		int num = GetLength((NativeRecord8J*)str);
 		string result;
 		if (num != 0)
 		{
 			// Exactly num characters are copied, so the native data does not need a terminator.
-			result = new string(liu((NativeRecord8J*)str), 0, num);
+			result = new string(GetString((NativeRecord8J*)str), 0, num);
 		}
 		else
 		{

@@ -26,7 +26,7 @@ internal partial class Module1
 	}
 
 	// Wide string {characters ending in a zero, count}: counts the characters before the zero.
-	internal unsafe static ulong gvr(char* chars)
+	internal unsafe static ulong StringLength(char* chars)
 	{
 		ulong count = 0uL;
 		while (chars[count] != '\0')
@@ -35,7 +35,7 @@ internal partial class Module1
 	}
 
 	// Copies n characters into new storage, adds the zero, stores pointer and count.
-	internal unsafe static std.er* hbf(std.er* p, char* chars, ulong n)
+	internal unsafe static std.er* AssignChars(std.er* p, char* chars, ulong n)
 	{
 		char* copy = (char*)NativeMemory.Alloc((nuint)(n + 1) * 2);
 		Buffer.MemoryCopy(chars, copy, n * 2, n * 2);
@@ -47,25 +47,25 @@ internal partial class Module1
 
 	// ATL string: one pointer to its characters, which end in a zero; the count is the int
 	// stored just before them.
-	internal unsafe static int lac(NativeRecord8J* p)
+	internal unsafe static int GetLength(NativeRecord8J* p)
 	{
-		return *((int*)liu(p) - 1);
+		return *((int*)GetString(p) - 1);
 	}
 
-	internal unsafe static char* liu(NativeRecord8J* p)
+	internal unsafe static char* GetString(NativeRecord8J* p)
 	{
 		return *(char**)p;
 	}
 
-	internal unsafe static char* lab(NativeRecord8J* p)
+	internal unsafe static char* GetChars(NativeRecord8J* p)
 	{
-		return liu(p);
+		return GetString(p);
 	}
 
 	// Compares the characters in order: 0 when equal, else the difference of the first pair that differs.
-	internal unsafe static int lgx(ATL.eu* p, char* other)
+	internal unsafe static int Compare(ATL.eu* p, char* other)
 	{
-		char* chars = liu((NativeRecord8J*)p);
+		char* chars = GetString((NativeRecord8J*)p);
 		while (*chars == *other && *chars != '\0')
 		{
 			chars++;
