@@ -34,16 +34,17 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Forwards to hbr, which decides what happens to any selection the container already holds.
+	/// Forwards to PushBack, which decides what happens to any selection the container already
+	/// holds.
 	/// </summary>
 	internal unsafe static void AssignSelection(std.ew* p, SelScnObj** _Val)
 	{
-		hbr(p, _Val);
+		PushBack(p, _Val);
 	}
 
 	internal unsafe static void ResetContainer(std.ew* p)
 	{
-		hgj(p);
+		FreeEwStorage(p);
 	}
 
 	internal unsafe static std.hd* AsPointer(std.hd* p)
@@ -63,7 +64,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyBuffer(std.et* p)
 	{
-		hgm(p);
+		FreeEtStorage(p);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -228,7 +229,7 @@ internal partial class Module1
 
 	internal unsafe static void ClearTb(std.tb* p)
 	{
-		hjh(p);
+		FreeTbStorage(p);
 	}
 
 	internal unsafe static void DisposeSl(std.sl* p)
@@ -281,9 +282,9 @@ internal partial class Module1
 
 	internal unsafe static std.qa* CopyRpToQa(std.rp* p, std.qa* target)
 	{
-		// The head pointer stored at p is passed to leg together with p itself, reinterpreted as
-		// the list type.
-		leg(target, *(long*)p, (std.sf*)p);
+		// The head pointer stored at p is passed to InitIterator together with p itself,
+		// reinterpreted as the list type.
+		InitIterator(target, *(long*)p, (std.sf*)p);
 		return target;
 	}
 
@@ -308,7 +309,7 @@ internal partial class Module1
 
 	internal unsafe static std.oy* AssignOy(std.oy* p, std.oy* _Right)
 	{
-		hkj((std.oz*)p, (std.oz*)_Right);
+		CopyElements((std.oz*)p, (std.oz*)_Right);
 		return p;
 	}
 
@@ -409,11 +410,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The result of hmu, called on this same object, becomes the new head pointer stored at p.
+	/// The result of MakeHeadNode, called on this same object, becomes the new head pointer stored
+	/// at p.
 	/// </summary>
 	internal unsafe static void InitRpAlloc(std.rp* p)
 	{
-		*(long*)p = (long)hmu((std.st*)p);
+		*(long*)p = (long)MakeHeadNode((std.st*)p);
 	}
 
 	internal unsafe static std.qb* InitQbNode(std.qb* p, std.su* _Pnode, std.ts* _Plist)
@@ -448,17 +450,17 @@ internal partial class Module1
 
 	internal unsafe static ulong HashKeyval(std.NativeGuid* _Keyval)
 	{
-		return hox(*_Keyval);
+		return HashGuid(*_Keyval);
 	}
 
 	internal unsafe static void FreeVh(std.vh* _Left)
 	{
-		// Null-guarded release: a zero handle skips hgj entirely, so freeing an empty slot twice
-		// is harmless. FreeVi, FreeXz and the ClearGuard* methods follow the same rule.
+		// Null-guarded release: a zero handle skips FreeEwStorage entirely, so freeing an empty
+		// slot twice is harmless. FreeVi, FreeXz and the ClearGuard* methods follow the same rule.
 		ulong num = (ulong)(*(long*)_Left);
 		if (num != 0uL)
 		{
-			hgj(num);
+			FreeEwStorage(num);
 		}
 	}
 
@@ -472,7 +474,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)_Left);
 		if (num != 0uL)
 		{
-			hgm(num);
+			FreeEtStorage(num);
 		}
 	}
 
@@ -490,7 +492,7 @@ internal partial class Module1
 	{
 		// The 48-byte size must match the size the node was allocated with. DeallocSqNode uses 72
 		// because that node type is larger.
-		gpb((void*)_Ptr, 48uL);
+		Deallocate((void*)_Ptr, 48uL);
 	}
 
 	internal unsafe static void CopyFc(std.fc* _Obj, std.fc* p)
@@ -500,17 +502,17 @@ internal partial class Module1
 
 	internal unsafe static void DeallocSqNode(std.uj* _Al, std.sq* _Ptr)
 	{
-		gpb((void*)_Ptr, 72uL);
+		Deallocate((void*)_Ptr, 72uL);
 	}
 
 	internal unsafe static void DeallocSxNode(std.ty* _Al, std.sx* _Ptr)
 	{
-		gpb((void*)_Ptr, 48uL);
+		Deallocate((void*)_Ptr, 48uL);
 	}
 
 	internal unsafe static void DeallocSyNode(std.un* _Al, std.sy* _Ptr)
 	{
-		gpb((void*)_Ptr, 48uL);
+		Deallocate((void*)_Ptr, 48uL);
 	}
 
 	internal unsafe static void AssignSx(std.sx** _Obj, std.sx** p)
@@ -818,7 +820,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)_Left);
 		if (num != 0uL)
 		{
-			hjh(num);
+			FreeTbStorage(num);
 		}
 	}
 
@@ -841,7 +843,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)p);
 		if (num != 0uL)
 		{
-			hzc(num);
+			ClearPd(num);
 		}
 	}
 
@@ -927,7 +929,7 @@ internal partial class Module1
 	internal unsafe static std.se* BuildNodeFromRp(std.rp* p, std.NativeGuid* _Val)
 	{
 		long myhead = *(long*)p;
-		return hzx((std.st*)p, myhead, _Val);
+		return MakeNode((std.st*)p, myhead, _Val);
 	}
 
 	internal unsafe static ulong MaxSizeRl(std.rl* p)
@@ -940,7 +942,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)p);
 		if (num != 0uL)
 		{
-			hzy(num);
+			ClearPn(num);
 		}
 	}
 
@@ -954,7 +956,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)p);
 		if (num != 0uL)
 		{
-			hzz(num);
+			ClearPl(num);
 		}
 	}
 
@@ -968,7 +970,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)p);
 		if (num != 0uL)
 		{
-			iaa(num);
+			ClearPj(num);
 		}
 	}
 
@@ -982,7 +984,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)p);
 		if (num != 0uL)
 		{
-			iab(num);
+			ClearPf(num);
 		}
 	}
 
@@ -996,7 +998,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)p);
 		if (num != 0uL)
 		{
-			hos(num);
+			ClearOz(num);
 		}
 	}
 
@@ -1098,7 +1100,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseAck(std.ack* _Obj)
 	{
-		ict((std.acv*)_Obj);
+		ReleaseArray((std.acv*)_Obj);
 	}
 
 	internal unsafe static void ReleaseAcl(std.acl* _Obj)
@@ -1108,7 +1110,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseAcn(std.acn* _Obj)
 	{
-		icq((std.acs*)_Obj);
+		ReleaseArray((std.acs*)_Obj);
 	}
 
 	internal unsafe static TFlex.Cam.Pdm.at.__l2.Node* IdentityAtNode(TFlex.Cam.Pdm.at.__l2.Node* _Arg)
@@ -1123,19 +1125,19 @@ internal partial class Module1
 
 	internal unsafe static void ClearAcu(std.acu* _Left)
 	{
-		// The same object is passed twice, cast to two views, so ide works on the list through
-		// both of them. ClearAco and ClearAcq follow the same pattern.
-		ide((std.adf*)_Left, (std.adi*)_Left);
+		// The same object is passed twice, cast to two views, so DestroyList works on the list
+		// through both of them. ClearAco and ClearAcq follow the same pattern.
+		DestroyList((std.adf*)_Left, (std.adi*)_Left);
 	}
 
 	internal unsafe static void ClearAco(std.aco* _Left)
 	{
-		idg((std.acy*)_Left, (std.adk*)_Left);
+		DestroyList((std.acy*)_Left, (std.adk*)_Left);
 	}
 
 	internal unsafe static void ClearAcq(std.acq* _Left)
 	{
-		idh((std.adc*)_Left, (std.adl*)_Left);
+		DestroyList((std.adc*)_Left, (std.adl*)_Left);
 	}
 
 	internal unsafe static std.acj* IdentityAcj(std.acj* _Right)
@@ -1150,13 +1152,13 @@ internal partial class Module1
 
 	internal unsafe static void SetBcNode(std.acs* p, TFlex.Cam.Pdm.bc.__l2.Node* _Val)
 	{
-		iem(p, _Val);
+		ResetArray(p, _Val);
 	}
 
 	internal unsafe static TFlex.Cam.Pdm.bc.__l2.Node* GetBcNode(std.acs* p)
 	{
 		// Always asks for index 0, the first slot. GetAtNode does the same.
-		return ier(p, 0uL);
+		return ElementAt(p, 0uL);
 	}
 
 	internal unsafe static std.adm* InitAdmNode(std.adm* p, std.ade* _Pnode, std.adf* _Plist)
@@ -1167,12 +1169,12 @@ internal partial class Module1
 
 	internal unsafe static void SetAtNode(std.acv* p, TFlex.Cam.Pdm.at.__l2.Node* _Val)
 	{
-		ien(p, _Val);
+		ResetArray(p, _Val);
 	}
 
 	internal unsafe static TFlex.Cam.Pdm.at.__l2.Node* GetAtNode(std.acv* p)
 	{
-		return iew(p, 0uL);
+		return ElementAt(p, 0uL);
 	}
 
 	internal unsafe static std.ado* InitAdoNode(std.ado* p, std.acx* _Pnode, std.acy* _Plist)
@@ -1189,17 +1191,17 @@ internal partial class Module1
 
 	internal unsafe static void ResetAcu(std.acu* p)
 	{
-		*(long*)p = (long)ifk((std.adi*)p);
+		*(long*)p = (long)MakeListHead((std.adi*)p);
 	}
 
 	internal unsafe static void ResetAco(std.aco* p)
 	{
-		*(long*)p = (long)ifl((std.adk*)p);
+		*(long*)p = (long)MakeListHead((std.adk*)p);
 	}
 
 	internal unsafe static void ResetAcq(std.acq* p)
 	{
-		*(long*)p = (long)ifm((std.adl*)p);
+		*(long*)p = (long)MakeListHead((std.adl*)p);
 	}
 
 	internal unsafe static void AssignAcxNode(std.acx** _Obj, std.acx** p)
@@ -1234,7 +1236,7 @@ internal partial class Module1
 
 	internal unsafe static TFlex.Cam.Pdm.bc.__l2.Node* InsertBcNode(TFlex.Cam.Pdm.bc.__l2.Node* _Location, TFlex.Cam.Pdm.bc.__l2.Node* p)
 	{
-		// The result of ick is returned as is, with no further change.
-		return ick(_Location, p);
+		// The result of CopyNode is returned as is, with no further change.
+		return CopyNode(_Location, p);
 	}
 }

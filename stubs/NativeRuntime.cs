@@ -20,7 +20,7 @@ internal partial class Module1
 		NativeMemory.Free(p);
 	}
 
-	internal unsafe static void gpb(void* p, ulong size)
+	internal unsafe static void Deallocate(void* p, ulong size)
 	{
 		NativeMemory.Free(p);
 	}
@@ -75,7 +75,7 @@ internal partial class Module1
 	}
 
 	// Vector {first, last, end}: appends the pointer, doubling the storage when it is full.
-	internal unsafe static void hbr(std.ew* p, SelScnObj** value)
+	internal unsafe static void PushBack(std.ew* p, SelScnObj** value)
 	{
 		long* v = (long*)p;
 		if (v[1] == v[2])
@@ -99,39 +99,39 @@ internal partial class Module1
 		v[2] = 0L;
 	}
 
-	internal unsafe static void hgj(std.ew* p)
+	internal unsafe static void FreeEwStorage(std.ew* p)
 	{
 		FreeVector((long*)p);
 	}
 
-	internal unsafe static void hgj(ulong p)
+	internal unsafe static void FreeEwStorage(ulong p)
 	{
 		FreeVector((long*)p);
 	}
 
-	internal unsafe static void hgm(std.et* p)
+	internal unsafe static void FreeEtStorage(std.et* p)
 	{
 		FreeVector((long*)p);
 	}
 
-	internal unsafe static void hgm(ulong p)
+	internal unsafe static void FreeEtStorage(ulong p)
 	{
 		FreeVector((long*)p);
 	}
 
-	internal unsafe static void hjh(std.tb* p)
+	internal unsafe static void FreeTbStorage(std.tb* p)
 	{
 		FreeVector((long*)p);
 	}
 
-	internal unsafe static void hjh(ulong p)
+	internal unsafe static void FreeTbStorage(ulong p)
 	{
 		FreeVector((long*)p);
 	}
 
 	// GUID set {head node, size}. A node (48 bytes) holds the left, parent and right links at 0, 8
 	// and 16, the nil flag at 24 and the key at 32. Makes the head node, linked to itself, nil.
-	internal unsafe static std.se* hmu(std.st* p)
+	internal unsafe static std.se* MakeHeadNode(std.st* p)
 	{
 		long* head = (long*)NativeMemory.AllocZeroed(48);
 		head[0] = head[1] = head[2] = (long)head;
@@ -140,7 +140,7 @@ internal partial class Module1
 	}
 
 	// Makes a node whose links point at the head, holding a copy of the key.
-	internal unsafe static std.se* hzx(std.st* p, long head, std.NativeGuid* key)
+	internal unsafe static std.se* MakeNode(std.st* p, long head, std.NativeGuid* key)
 	{
 		long* node = (long*)NativeMemory.AllocZeroed(48);
 		node[0] = node[1] = node[2] = head;
@@ -149,13 +149,13 @@ internal partial class Module1
 	}
 
 	// Stores the node in the iterator.
-	internal unsafe static void leg(std.qa* target, long node, std.sf* list)
+	internal unsafe static void InitIterator(std.qa* target, long node, std.sf* list)
 	{
 		*(long*)target = node;
 	}
 
 	// 64-bit FNV-1a over the key's 16 bytes.
-	internal unsafe static ulong hox(std.NativeGuid key)
+	internal unsafe static ulong HashGuid(std.NativeGuid key)
 	{
 		byte* bytes = (byte*)&key;
 		ulong hash = 14695981039346656037uL;
@@ -171,38 +171,38 @@ internal partial class Module1
 		*((long*)address + 1) = *(long*)address;
 	}
 
-	internal unsafe static void hos(ulong p)
+	internal unsafe static void ClearOz(ulong p)
 	{
 		ClearElements(p);
 	}
 
-	internal unsafe static void hzc(ulong p)
+	internal unsafe static void ClearPd(ulong p)
 	{
 		ClearElements(p);
 	}
 
-	internal unsafe static void hzy(ulong p)
+	internal unsafe static void ClearPn(ulong p)
 	{
 		ClearElements(p);
 	}
 
-	internal unsafe static void hzz(ulong p)
+	internal unsafe static void ClearPl(ulong p)
 	{
 		ClearElements(p);
 	}
 
-	internal unsafe static void iaa(ulong p)
+	internal unsafe static void ClearPj(ulong p)
 	{
 		ClearElements(p);
 	}
 
-	internal unsafe static void iab(ulong p)
+	internal unsafe static void ClearPf(ulong p)
 	{
 		ClearElements(p);
 	}
 
 	// Makes p hold a copy of right's elements.
-	internal unsafe static void hkj(std.oz* p, std.oz* right)
+	internal unsafe static void CopyElements(std.oz* p, std.oz* right)
 	{
 		long* v = (long*)p;
 		long* r = (long*)right;
@@ -221,17 +221,17 @@ internal partial class Module1
 		return head;
 	}
 
-	internal unsafe static std.ade* ifk(std.adi* p)
+	internal unsafe static std.ade* MakeListHead(std.adi* p)
 	{
 		return (std.ade*)NewListHead(56);
 	}
 
-	internal unsafe static std.acx* ifl(std.adk* p)
+	internal unsafe static std.acx* MakeListHead(std.adk* p)
 	{
 		return (std.acx*)NewListHead(72);
 	}
 
-	internal unsafe static std.adb* ifm(std.adl* p)
+	internal unsafe static std.adb* MakeListHead(std.adl* p)
 	{
 		return (std.adb*)NewListHead(88);
 	}
@@ -252,17 +252,17 @@ internal partial class Module1
 		list[1] = 0L;
 	}
 
-	internal unsafe static void ide(std.adf* p, std.adi* list)
+	internal unsafe static void DestroyList(std.adf* p, std.adi* list)
 	{
 		FreeList((long*)p);
 	}
 
-	internal unsafe static void idg(std.acy* p, std.adk* list)
+	internal unsafe static void DestroyList(std.acy* p, std.adk* list)
 	{
 		FreeList((long*)p);
 	}
 
-	internal unsafe static void idh(std.adc* p, std.adl* list)
+	internal unsafe static void DestroyList(std.adc* p, std.adl* list)
 	{
 		FreeList((long*)p);
 	}
@@ -274,37 +274,37 @@ internal partial class Module1
 		*owner = array;
 	}
 
-	internal unsafe static void iem(std.acs* p, bc.__l2.Node* array)
+	internal unsafe static void ResetArray(std.acs* p, bc.__l2.Node* array)
 	{
 		ReplaceArray((void**)p, array);
 	}
 
-	internal unsafe static void ien(std.acv* p, at.__l2.Node* array)
+	internal unsafe static void ResetArray(std.acv* p, at.__l2.Node* array)
 	{
 		ReplaceArray((void**)p, array);
 	}
 
-	internal unsafe static bc.__l2.Node* ier(std.acs* p, ulong index)
+	internal unsafe static bc.__l2.Node* ElementAt(std.acs* p, ulong index)
 	{
 		return *(bc.__l2.Node**)p + index;
 	}
 
-	internal unsafe static at.__l2.Node* iew(std.acv* p, ulong index)
+	internal unsafe static at.__l2.Node* ElementAt(std.acv* p, ulong index)
 	{
 		return *(at.__l2.Node**)p + index;
 	}
 
-	internal unsafe static void icq(std.acs* p)
+	internal unsafe static void ReleaseArray(std.acs* p)
 	{
 		ReplaceArray((void**)p, null);
 	}
 
-	internal unsafe static void ict(std.acv* p)
+	internal unsafe static void ReleaseArray(std.acv* p)
 	{
 		ReplaceArray((void**)p, null);
 	}
 
-	internal unsafe static bc.__l2.Node* ick(bc.__l2.Node* location, bc.__l2.Node* p)
+	internal unsafe static bc.__l2.Node* CopyNode(bc.__l2.Node* location, bc.__l2.Node* p)
 	{
 		*location = *p;
 		return location;
