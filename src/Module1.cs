@@ -156,40 +156,40 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.go* BuildShankProperties(std.go* p, TFlex.Cam.ToolShankProp* _Px, TFlex.Cam.Pdm.ag.__l9.od _Dt)
 	{
-		kzi((std.ih*)p);
-		hgw(p, _Px, _Dt);
+		InitEmpty((std.ih*)p);
+		Attach(p, _Px, _Dt);
 		return p;
 	}
 
 	internal unsafe static std.gp* BuildHolderProperties(std.gp* p, TFlex.Cam.ToolHolderProp* _Px, TFlex.Cam.Pdm.af.__l9.oe _Dt)
 	{
-		kzk((std.ig*)p);
-		hgx(p, _Px, _Dt);
+		InitEmpty((std.ig*)p);
+		Attach(p, _Px, _Dt);
 		return p;
 	}
 
 	internal unsafe static std.gq* BuildExtensionProperties(std.gq* p, TFlex.Cam.ToolExtensionProp* _Px, TFlex.Cam.Pdm.ae.__l9.of _Dt)
 	{
-		kzj((std.ie*)p);
-		hgy(p, _Px, _Dt);
+		InitEmpty((std.ie*)p);
+		Attach(p, _Px, _Dt);
 		return p;
 	}
 
 	internal unsafe static std.hm* BuildAdditionalParams(std.hm* p, TFlex.Cam.ToolAdditionalParams* _Px, TFlex.Cam.Pdm.ad.__l7.og _Dt)
 	{
-		kzo((std.ic*)p);
-		hgz(p, _Px, _Dt);
+		InitEmpty((std.ic*)p);
+		Attach(p, _Px, _Dt);
 		return p;
 	}
 
 	/// <summary>
-	/// Same initialisation as BuildAdditionalParams, but hha attaches the property object with a
+	/// Same initialisation as BuildAdditionalParams, but the property object is attached with a
 	/// different delegate type.
 	/// </summary>
 	internal unsafe static std.hm* BuildAdditionalParamsAlt(std.hm* p, TFlex.Cam.ToolAdditionalParams* _Px, TFlex.Cam.Pdm.ad.__l10.oh _Dt)
 	{
-		kzo((std.ic*)p);
-		hha(p, _Px, _Dt);
+		InitEmpty((std.ic*)p);
+		Attach(p, _Px, _Dt);
 		return p;
 	}
 
@@ -344,32 +344,32 @@ internal partial class Module1
 	{
 		// The tool pointer is passed by value, read from the first 8 bytes of p, so later changes
 		// to *p are not seen by the property object.
-		lgu(_Obj, *(long*)p);
+		SetTool(_Obj, *(long*)p);
 	}
 
 	internal unsafe static void SetHolderTool(TFlex.Cam.ToolHolderProp* _Obj, TFlex.Cam.Tool** p)
 	{
-		lgt(_Obj, *(long*)p);
+		SetTool(_Obj, *(long*)p);
 	}
 
 	internal unsafe static void SetExtensionTool(TFlex.Cam.ToolExtensionProp* _Obj, TFlex.Cam.Tool** p)
 	{
-		lgs(_Obj, *(long*)p);
+		SetTool(_Obj, *(long*)p);
 	}
 
 	internal unsafe static void InvokeGnEg(std.gn* _Obj, std.eg* p, std.go* target)
 	{
-		lfj(_Obj, *p, target);
+		Invoke(_Obj, *p, target);
 	}
 
 	internal unsafe static void InvokeGnEjPr(std.gn* _Obj, std.ej* p, std.pr* target)
 	{
-		lfk(_Obj, *p, target);
+		Invoke(_Obj, *p, target);
 	}
 
 	internal unsafe static void InvokeGnEjPs(std.gn* _Obj, std.ej* p, std.ps* target)
 	{
-		lfl(_Obj, *p, target);
+		Invoke(_Obj, *p, target);
 	}
 
 	internal unsafe static std.rk* IdentityRk(std.rk* _Arg)
@@ -485,7 +485,7 @@ internal partial class Module1
 
 	internal unsafe static void SetDocTool(TFlex.Cam.ToolAdditionalParams* _Obj, CTfw32Doc* p)
 	{
-		lgq(_Obj, p);
+		SetDocument(_Obj, p);
 	}
 
 	internal unsafe static void DeallocSeNode(std.st* _Al, std.se* _Ptr)
@@ -527,7 +527,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseVp(std.vp* _Left)
 	{
-		lfm((std.wd*)_Left);
+		ReleaseShared((std.wd*)_Left);
 	}
 
 	internal unsafe static ulong MaxSizeRw(std.rw* p)
@@ -1073,28 +1073,28 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static std.fc* AssignFc(std.fc* p, std.fc* other)
 	{
-		lhm((std.fg*)p, (std.fg*)other);
+		Share((std.fg*)p, (std.fg*)other);
 		return p;
 	}
 
 	[SpecialName]
 	internal unsafe static std.fd* AssignFd(std.fd* p, std.fd* other)
 	{
-		lhm((std.fg*)p, (std.fg*)other);
+		Share((std.fg*)p, (std.fg*)other);
 		return p;
 	}
 
 	[SpecialName]
 	internal unsafe static std.fe* AssignFe(std.fe* p, std.fe* other)
 	{
-		lhm((std.fg*)p, (std.fg*)other);
+		Share((std.fg*)p, (std.fg*)other);
 		return p;
 	}
 
 	[SpecialName]
 	internal unsafe static std.ff* AssignFf(std.ff* p, std.ff* other)
 	{
-		lhm((std.fg*)p, (std.fg*)other);
+		Share((std.fg*)p, (std.fg*)other);
 		return p;
 	}
 

@@ -317,22 +317,22 @@ internal partial class Module1
 		p[1] = 0L;
 	}
 
-	internal unsafe static void kzi(std.ih* p)
+	internal unsafe static void InitEmpty(std.ih* p)
 	{
 		ZeroShared((long*)p);
 	}
 
-	internal unsafe static void kzk(std.ig* p)
+	internal unsafe static void InitEmpty(std.ig* p)
 	{
 		ZeroShared((long*)p);
 	}
 
-	internal unsafe static void kzj(std.ie* p)
+	internal unsafe static void InitEmpty(std.ie* p)
 	{
 		ZeroShared((long*)p);
 	}
 
-	internal unsafe static void kzo(std.ic* p)
+	internal unsafe static void InitEmpty(std.ic* p)
 	{
 		ZeroShared((long*)p);
 	}
@@ -346,27 +346,27 @@ internal partial class Module1
 		p[1] = (long)count;
 	}
 
-	internal unsafe static void hgw(std.go* p, TFlex.Cam.ToolShankProp* target, ag.__l9.od deleter)
+	internal unsafe static void Attach(std.go* p, TFlex.Cam.ToolShankProp* target, ag.__l9.od deleter)
 	{
 		Own((long*)p, target);
 	}
 
-	internal unsafe static void hgx(std.gp* p, TFlex.Cam.ToolHolderProp* target, af.__l9.oe deleter)
+	internal unsafe static void Attach(std.gp* p, TFlex.Cam.ToolHolderProp* target, af.__l9.oe deleter)
 	{
 		Own((long*)p, target);
 	}
 
-	internal unsafe static void hgy(std.gq* p, TFlex.Cam.ToolExtensionProp* target, ae.__l9.of deleter)
+	internal unsafe static void Attach(std.gq* p, TFlex.Cam.ToolExtensionProp* target, ae.__l9.of deleter)
 	{
 		Own((long*)p, target);
 	}
 
-	internal unsafe static void hgz(std.hm* p, TFlex.Cam.ToolAdditionalParams* target, ad.__l7.og deleter)
+	internal unsafe static void Attach(std.hm* p, TFlex.Cam.ToolAdditionalParams* target, ad.__l7.og deleter)
 	{
 		Own((long*)p, target);
 	}
 
-	internal unsafe static void hha(std.hm* p, TFlex.Cam.ToolAdditionalParams* target, ad.__l10.oh deleter)
+	internal unsafe static void Attach(std.hm* p, TFlex.Cam.ToolAdditionalParams* target, ad.__l10.oh deleter)
 	{
 		Own((long*)p, target);
 	}
@@ -379,7 +379,7 @@ internal partial class Module1
 	}
 
 	// p shares other's object: one owner more for it, one fewer for what p held.
-	internal unsafe static void lhm(std.fg* p, std.fg* other)
+	internal unsafe static void Share(std.fg* p, std.fg* other)
 	{
 		long* source = (long*)other;
 		if (source[1] != 0L)
@@ -389,45 +389,45 @@ internal partial class Module1
 		*((long*)p + 1) = source[1];
 	}
 
-	internal unsafe static void lfm(std.wd* p)
+	internal unsafe static void ReleaseShared(std.wd* p)
 	{
 		DropOwner((long*)p);
 		ZeroShared((long*)p);
 	}
 
 	// Host calls: the property object keeps its tool, or its document, in its first 8 bytes.
-	internal unsafe static void lgu(TFlex.Cam.ToolShankProp* prop, long tool)
+	internal unsafe static void SetTool(TFlex.Cam.ToolShankProp* prop, long tool)
 	{
 		*(long*)prop = tool;
 	}
 
-	internal unsafe static void lgt(TFlex.Cam.ToolHolderProp* prop, long tool)
+	internal unsafe static void SetTool(TFlex.Cam.ToolHolderProp* prop, long tool)
 	{
 		*(long*)prop = tool;
 	}
 
-	internal unsafe static void lgs(TFlex.Cam.ToolExtensionProp* prop, long tool)
+	internal unsafe static void SetTool(TFlex.Cam.ToolExtensionProp* prop, long tool)
 	{
 		*(long*)prop = tool;
 	}
 
-	internal unsafe static void lgq(TFlex.Cam.ToolAdditionalParams* prop, CTfw32Doc* doc)
+	internal unsafe static void SetDocument(TFlex.Cam.ToolAdditionalParams* prop, CTfw32Doc* doc)
 	{
 		*(CTfw32Doc**)prop = doc;
 	}
 
 	// Callable: its first 8 bytes point to the function, which is called with the value and the target.
-	internal unsafe static void lfj(std.gn* callable, std.eg value, std.go* target)
+	internal unsafe static void Invoke(std.gn* callable, std.eg value, std.go* target)
 	{
 		(*(delegate*<std.eg, std.go*, void>*)callable)(value, target);
 	}
 
-	internal unsafe static void lfk(std.gn* callable, std.ej value, std.pr* target)
+	internal unsafe static void Invoke(std.gn* callable, std.ej value, std.pr* target)
 	{
 		(*(delegate*<std.ej, std.pr*, void>*)callable)(value, target);
 	}
 
-	internal unsafe static void lfl(std.gn* callable, std.ej value, std.ps* target)
+	internal unsafe static void Invoke(std.gn* callable, std.ej value, std.ps* target)
 	{
 		(*(delegate*<std.ej, std.ps*, void>*)callable)(value, target);
 	}
