@@ -1,4 +1,3 @@
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -81,8 +80,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.er* InitFromChars(std.er* p, char* _Ptr)
 	{
-		ulong num = StringLength(_Ptr);
-		return AssignChars(p, _Ptr, num);
+		return AssignChars(p, _Ptr, StringLength(_Ptr));
 	}
 
 	/// <summary>
@@ -106,7 +104,7 @@ internal partial class Module1
 	{
 		// _Off counts bytes from the start of the buffer, and no range check is made. For example,
 		// an offset of 16 returns the buffer start plus 16.
-		return *(sbyte**)p + (long)_Off;
+		return *(sbyte**)p + _Off;
 	}
 
 	internal unsafe static std.gp* IdentityGp(std.gp* _Val)
@@ -252,17 +250,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool HasRkValue(std.rk* p)
 	{
-		int result;
 		// Empty means a zero first word, the same test used by ClearRk and MoveFrom.
-		if (*(long*)p != 0L)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result != 0;
+		return *(long*)p != 0L;
 	}
 
 	internal unsafe static NativeRecord8M* GetRkTarget(std.rk* p)
@@ -337,7 +326,7 @@ internal partial class Module1
 	internal unsafe static bool IsLessOrEqualBytes(std.hc* p, byte* _Left, byte* _Right)
 	{
 		// Bytes are compared as unsigned values, so 0x80 counts as greater than 0x7F.
-		return (uint)(*_Left) <= (uint)(*_Right);
+		return *_Left <= *_Right;
 	}
 
 	internal unsafe static void SetShankTool(TFlex.Cam.ToolShankProp* _Obj, TFlex.Cam.Tool** p)
@@ -492,7 +481,7 @@ internal partial class Module1
 	{
 		// The 48-byte size must match the size the node was allocated with. DeallocSqNode uses 72
 		// because that node type is larger.
-		Deallocate((void*)_Ptr, 48uL);
+		Deallocate(_Ptr, 48uL);
 	}
 
 	internal unsafe static void CopyFc(std.fc* _Obj, std.fc* p)
@@ -502,17 +491,17 @@ internal partial class Module1
 
 	internal unsafe static void DeallocSqNode(std.uj* _Al, std.sq* _Ptr)
 	{
-		Deallocate((void*)_Ptr, 72uL);
+		Deallocate(_Ptr, 72uL);
 	}
 
 	internal unsafe static void DeallocSxNode(std.ty* _Al, std.sx* _Ptr)
 	{
-		Deallocate((void*)_Ptr, 48uL);
+		Deallocate(_Ptr, 48uL);
 	}
 
 	internal unsafe static void DeallocSyNode(std.un* _Al, std.sy* _Ptr)
 	{
-		Deallocate((void*)_Ptr, 48uL);
+		Deallocate(_Ptr, 48uL);
 	}
 
 	internal unsafe static void AssignSx(std.sx** _Obj, std.sx** p)
@@ -928,8 +917,7 @@ internal partial class Module1
 
 	internal unsafe static std.se* BuildNodeFromRp(std.rp* p, std.NativeGuid* _Val)
 	{
-		long myhead = *(long*)p;
-		return MakeNode((std.st*)p, myhead, _Val);
+		return MakeNode((std.st*)p, *(long*)p, _Val);
 	}
 
 	internal unsafe static ulong MaxSizeRl(std.rl* p)
@@ -1026,17 +1014,12 @@ internal partial class Module1
 		// A zero length returns an empty managed string without reading the character buffer at
 		// all.
 		int num = GetLength((NativeRecord8J*)str);
-		string result;
 		if (num != 0)
 		{
 			// Exactly num characters are copied, so the native data does not need a terminator.
-			result = new string(GetString((NativeRecord8J*)str), 0, num);
+			return new string(GetString((NativeRecord8J*)str), 0, num);
 		}
-		else
-		{
-			result = "";
-		}
-		return result;
+		return "";
 	}
 
 	/// <summary>
@@ -1045,19 +1028,15 @@ internal partial class Module1
 	/// </summary>
 	internal static TFlex.DOCs.Model.Parameters.Parameter GetParameterValue(TFlex.DOCs.Model.References.ReferenceObject @object, std.NativeGuid param)
 	{
-		TFlex.DOCs.Model.Parameters.Parameter parameter;
 		try
 		{
-			TFlex.DOCs.Model.Parameters.ParameterCollection parameterValues = @object.ParameterValues;
 			// The parameter is looked up by the GUID that ToGuid builds from param, not by name.
-			Guid guid = ToGuid(param);
-			parameter = parameterValues.GetParameter(guid);
+			return @object.ParameterValues.GetParameter(ToGuid(param));
 		}
 		catch
 		{
 			return null;
 		}
-		return parameter;
 	}
 
 	internal unsafe static void ReleaseAci(std.aci* _Obj)

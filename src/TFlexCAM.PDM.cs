@@ -28,8 +28,7 @@ internal partial class Module1
 
     internal static unsafe string GuidKeyToString(TFlex.Cam.Pdm.GuidKey* key)
     {
-        Guid guid = KeyToGuid(key);
         // Uses the default "D" format with hyphens.
-        return guid.ToString();
+        return KeyToGuid(key).ToString();
     }
 }
